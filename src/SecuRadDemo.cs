@@ -15,7 +15,7 @@ namespace radclt_test
             if (args.Length < 4)
             {
                 usage();
-                return 0;
+                return 1;
             }
           
             int port = 1812;
@@ -47,8 +47,8 @@ namespace radclt_test
                 Console.WriteLine(SecuRadClts_Client.Code2Message(returncode));
             }
 
-            // Returns 1 whatever the outcome.
-            return 1;
+            // Returns the result code.
+            return returncode;
         } 
     }
 }

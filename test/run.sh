@@ -12,10 +12,10 @@ trap 'kill $(cat /var/run/freeradius/freeradius.pid)' EXIT
 passed=0 failed=0 server="127.0.0.1 testing123"
 check()
 {
-    if dotnet bin/Debug/net10.0/SecuRadDemo.dll "${@:2}" | grep -qF "$1"; then passed=$((passed + 1)); else failed=$((failed + 1)); echo "FAIL: $*"; fi
+    if { dotnet bin/Debug/net10.0/SecuRadDemo.dll "${@:2}"; echo $?; } | tr '\n' ' ' | grep -qF "$1"; then passed=$((passed + 1)); else failed=$((failed + 1)); echo "FAIL: $*"; fi
 }
-check Usage: $server alice
-check "Authentication succeed!!" $server alice 123456
+check "Maxwaittime 1" $server alice
+check "Authentication succeed!! 0" $server alice 123456
 check "Enter the code" $server bob 000000 1812
 check Rejected $server alice 000000
 check "No answer" $server alice 123456 1899 1
